@@ -10,7 +10,6 @@ public static class Maths {
 	const float degree = MathF.PI / 180.0F;
 	extension(Vector3 vector) {
 		public float magnitude => vector.Length();
-		public Vector3 normalized => Vector3.Normalize(vector);
 	}
 	extension(Quaternion) {
 		public static Quaternion Euler(float x, float y, float z) => Quaternion.CreateFromYawPitchRoll(y * degree, x * degree, z * degree);
